@@ -2,6 +2,42 @@ namespace StartDriverInstallation.ExGate1Web {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.3053")]
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    [global::System.Web.Services.WebServiceBindingAttribute(Name="ExGate1Soap", Namespace="http://tempuri.org/")]
+    public class ExGate1 : global::System.Web.Services.Protocols.SoapHttpClientProtocol {
+        
+        private global::System.Threading.SendOrPostCallback SendMonitorEmailOperationCompleted;
+        
+        public ExGate1() {
+            this.Url = global::StartDriverInstallation.Properties.Settings.Default.WebTalk_ExGate1Web_ExGate1;
+        }
+        
+        [global::System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SendMonitorEmail", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=global::System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=global::System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void SendMonitorEmail(string subject, string info, string body, bool isHtml) {
+            this.Invoke("SendMonitorEmail", new object[] {
+                        subject,
+                        info,
+                        body,
+                        isHtml});
+        }
+        
+        public void SendMonitorEmailAsync(string subject, string info, string body, bool isHtml) {
+            if ((this.SendMonitorEmailOperationCompleted == null)) {
+                this.SendMonitorEmailOperationCompleted = new global::System.Threading.SendOrPostCallback(this.OnSendMonitorEmailOperationCompleted);
+            }
+            this.InvokeAsync("SendMonitorEmail", new object[] {
+                        subject,
+                        info,
+                        body,
+                        isHtml}, this.SendMonitorEmailOperationCompleted, null);
+        }
+        
+        private void OnSendMonitorEmailOperationCompleted(object arg) {
+        }
+    }
+    
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.3053")]
+    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetLatestBlockedSerialsCompletedEventArgs : global::System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
         
