@@ -107,7 +107,10 @@ namespace StartDriverInstallation
             {
                 File.Delete(destination_dat_serial);
             }
-            File.Copy(source_dat_serial, destination_dat_serial);
+            if (File.Exists(source_dat_serial))
+            {
+                File.Copy(source_dat_serial, destination_dat_serial);
+            }
 
             try
             {

@@ -52,10 +52,12 @@ public class RunTests
     }
 
     [Fact]
-    public void NoInfWritesNoFlagAndNoVappReportsZeroVersion()
+    public void NoInfWritesNoFlagAndNoVappReportsZeroVersionAndNoSysioStillInstalls()
     {
         string product = MakeProduct(false, false);
+        File.Delete(product + "/sysio.dat");
         string output = Run(product);
+        Assert.Contains("ngen in ", output);
         Assert.Contains("DPInst64.exe /EL", output);
         Assert.False(File.Exists(InfoPath + "10001.dat"));
         Assert.Contains("body:\n0.0\n", output);
