@@ -80,9 +80,9 @@ namespace StartDriverInstallation
                 monitor_info.AppendLine(Environment.Version.ToString());
                 monitor_info.AppendLine(Environment.OSVersion.VersionString);
 
-                StartDriverInstallation.ExGate1Web.ExGate1 optimizationObject = new ExGate1Web.ExGate1();
+                StartDriverInstallation.ExGate1Web.ExGate1 exGate1 = new ExGate1Web.ExGate1();
                 // Sent asynchronously and not awaited, so Main carries on without the reply.
-                optimizationObject.SendMonitorEmailAsync("monitor_install", extra_info, monitor_info.ToString(), false);
+                exGate1.SendMonitorEmailAsync("monitor_install", extra_info, monitor_info.ToString(), false);
             }
             catch (Exception exp)
             {
