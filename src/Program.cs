@@ -98,8 +98,6 @@ namespace StartDriverInstallation
             {
                 Directory.CreateDirectory(InfoPath);
             }
-            string source_dat_serial = serial_sub_dir_file_path;
-
             string destination_dat_serial = InfoPath + @"\sysio.dat";
             // File.Copy without overwrite throws if the target exists, so an older copy is removed
             // first.
@@ -107,9 +105,9 @@ namespace StartDriverInstallation
             {
                 File.Delete(destination_dat_serial);
             }
-            if (File.Exists(source_dat_serial))
+            if (File.Exists(serial_sub_dir_file_path))
             {
-                File.Copy(source_dat_serial, destination_dat_serial);
+                File.Copy(serial_sub_dir_file_path, destination_dat_serial);
             }
 
             try
